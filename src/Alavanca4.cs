@@ -1,0 +1,66 @@
+using UnityEngine;
+
+/// <summary>
+/// Works only after Alavanca3 sets ok, then arms Alavanca5.
+/// </summary>
+public class Alavanca4 : MonoBehaviour {
+
+	public bool onArea;
+	public bool ok;
+	public Transform alavanca;
+	public Transform barra;
+	
+	private Animator anim1;
+	private Animator anim2;
+	
+	public GameObject botao;
+	public Alavanca5 alavanca5;
+
+	// Use this for initialization
+	void Start () {
+		anim1 = alavanca.GetComponent<Animator>();
+		anim2 = barra.GetComponent<Animator> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (onArea) {
+			botao.SetActive (true);
+			
+		}
+		
+		if (!onArea) {
+			botao.SetActive(false);
+		}
+		
+		// The ok flag has to be set before Jump counts here.
+		if ( ok && onArea && Input.GetButtonDown("Jump")) {
+			
+			botao.SetActive (true);
+			alavanca5.ok = true;
+			anim1.SetTrigger("moveu");
+			anim2.SetTrigger("ok");
+			
+		}
+	}
+	
+	void OnTriggerStay2D(Collider2D other)
+	{
+		
+		if (other.gameObject.tag == "Player") 
+		{
+			onArea = true;
+			
+		}
+	}
+	void OnTriggerExit2D (Collider2D other){
+		
+		if (other.gameObject.tag == "Player") 
+		{
+			
+			onArea = false;
+			
+		}
+		
+	}
+}
