@@ -67,4 +67,86 @@ public class PlayerTests : SceneTest
 		Run(2);
 		Assert.False(a6.botao.activeSelf);
 	}
+
+	[Fact]
+	public void J02_LadderClimbs()
+	{
+		Floor(0, -1);
+		var boy = Boy(0, 0);
+		var feddy = Body<Feddy>("Feddy", -10, 0);
+		Add<Ladder>(Box("Ladder", 3, 2, 1, 5));
+		var other = Box("Outro", 3, 0);
+		Run(0.1f);
+		Assert.False(boy.onLadder || feddy.onLadder);
+
+		Input.SetAxis("Horizontal", 1);
+		Run(0.2f);
+		Input.SetAxis("Horizontal", 0);
+		Input.SetAxis("Vertical", 1);
+		Run(0.1f);
+		Assert.True(boy.onLadder);
+		Assert.Equal(0, boy.GetComponent<Rigidbody2D>().gravityScale);
+		Assert.True(Y(boy) > 1);
+		Input.SetAxis("Horizontal", 1);
+		Run(0.2f);
+		Assert.False(boy.onLadder);
+
+		feddy.transform.position = new Vector3(3, 0, 0);
+		Run(1);
+		Assert.True(feddy.onLadder);
+		Assert.Equal(3, Y(feddy), 1);
+	}
+
+	[Fact]
+	public void J03_FeddyFollowsItsTriggers()
+	{
+		Floor(0, -1);
+		var feddy = Body<Feddy>("Feddy", 0, 0);
+		(feddy.velocidade, feddy.upForce, feddy.onLadder) = (5, 6, true);
+		Add<FeddyDireita>(Box("FeddyDireita", 0, 3));
+		Add<FeddyPulo>(Box("FeddyPulo", 5, 0)).feddy = feddy;
+		Add<FeddyPara>(Box("FeddyPara", 14, 0));
+		Box("Outro", 5, 0);
+		Run(0.1f);
+		Assert.False(feddy.jump);
+		Run(1.1f);
+		Assert.True(feddy.direita && !feddy.onLadder);
+		Assert.Equal(-2, feddy.transform.localScale.x);
+		Run(0.5f);
+		Assert.True(feddy.jump && Y(feddy) > 0.3f);
+		Run(1.2f);
+		Assert.False(feddy.jump);
+		Run(2);
+		Assert.False(feddy.direita);
+		Assert.Equal(13, X(feddy), 0);
+		Assert.Equal(2, feddy.transform.localScale.x);
+		feddy.fadeOut = true;
+		Run(0.1f);
+		Assert.True(Anim(feddy.spritePlayer).GetBool("fadeOut"));
+	}
+
+	[Fact]
+	public void J05_BoyFinalStabsAndEndsTheGame()
+	{
+		var boy = Add<BoyFinal>(Box("Boy", 0, 0, tag: "Player"));
+		(boy.velocidade, boy.proximaFase, boy.levelTag) = (10, 7, "final");
+		boy.conversa.SetActive(true);
+		Box("Outro", 2, 0);
+		Box("Papai", 5, 0);
+		Input.SetAxis("Horizontal", 1);
+		Run(0.2f);
+		Assert.False(boy.onCutscene);
+		Run(0.3f);
+		Assert.True(boy.onCutscene && boy.botao.activeSelf && !boy.conversa.activeSelf);
+		Assert.Equal(0, boy.velocidade);
+		Input.Press("Jump");
+		Run(1.9f);
+		Assert.True(Anim(boy.boyAnimado).GetBool("stab"));
+		Assert.Equal(0, Application.loadedLevel);
+		Run(0.2f);
+		Assert.Equal(7, Application.loadedLevel);
+		Assert.Equal(1, PlayerPrefs.GetInt("final"));
+		Steamworks.SteamUserStats.GetAchievement("ACH_18", out bool unlocked);
+		Assert.True(unlocked);
+	}
 }

@@ -55,16 +55,22 @@ public abstract class SceneTest
 		return c;
 	}
 
-	/// <summary>The player as the level has him: "Boy", tagged "Player", a body, a ground checker below his feet.</summary>
-	protected static Boy Boy(float x, float y)
+	/// <summary>A solid body with T on it, and T's ground checker, if it has one, just below its feet.</summary>
+	protected static T Body<T>(string name, float x, float y, string tag = "Untagged") where T : MonoBehaviour, new()
 	{
-		var go = Box("Boy", x, y, solid: true, tag: "Player");
+		var go = Box(name, x, y, solid: true, tag: tag);
 		go.AddComponent<Rigidbody2D>();
-		var boy = Add<Boy>(go);
-		boy.chaoVerificador.position = new Vector3(x, y - 0.6f, 0);
-		boy.chaoVerificador.parent = boy.spritePlayer.parent = go.transform;
-		return boy;
+		var c = Add<T>(go);
+		if (typeof(T).GetField("chaoVerificador")?.GetValue(c) is Transform checker)
+		{
+			checker.position = new Vector3(x, y - 0.6f, 0);
+			checker.parent = go.transform;
+		}
+		return c;
 	}
+
+	/// <summary>The player as the level has him: "Boy", tagged "Player", at the normal speed and jump.</summary>
+	protected static Boy Boy(float x, float y) => Body<Boy>("Boy", x, y, "Player");
 
 	static GameObject Off(GameObject go)
 	{
