@@ -23,8 +23,9 @@ public class LevelGM : MonoBehaviour {
 	public float ativaMoth7;
 	public GameObject moth7;
 
+	// LevelStarter switches this object on, so the clock runs from then.
 	void Start() {
-		ativou = false;
+		ativou = true;
 	}
 	
 	void Update() {
