@@ -22,6 +22,7 @@ public class LevelGM : MonoBehaviour {
 	public GameObject moth6;
 	public float ativaMoth7;
 	public GameObject moth7;
+	float tempoAnterior = float.NegativeInfinity;
 
 	// LevelStarter switches this object on, so the clock runs from then.
 	void Start() {
@@ -35,28 +36,29 @@ public class LevelGM : MonoBehaviour {
 		if (ativou) {
 			tempo += Time.deltaTime;
 		}
-		// SetActive(true) repeats every frame after the threshold; it reactivates a moth that
-		// turned itself off.
-		if(tempo >= ativaMoth1) {
+		// Each moth is switched on once, on the frame tempo passes its threshold, and then left
+		// alone, so one that turned itself off stays off.
+		if(tempo >= ativaMoth1 && tempoAnterior < ativaMoth1) {
 			moth1.SetActive(true);
 		}
-		if (tempo >= ativaMoth2) {
+		if (tempo >= ativaMoth2 && tempoAnterior < ativaMoth2) {
 			moth2.SetActive(true);
 		}
-		if (tempo >= ativaMoth3) {
+		if (tempo >= ativaMoth3 && tempoAnterior < ativaMoth3) {
 			moth3.SetActive(true);
 		}
-		if (tempo >= ativaMoth4) {
+		if (tempo >= ativaMoth4 && tempoAnterior < ativaMoth4) {
 			moth4.SetActive(true);
 		}
-		if (tempo >= ativaMoth5) {
+		if (tempo >= ativaMoth5 && tempoAnterior < ativaMoth5) {
 			moth5.SetActive(true);
 		}
-		if (tempo >= ativaMoth6) {
+		if (tempo >= ativaMoth6 && tempoAnterior < ativaMoth6) {
 			moth6.SetActive(true);
 		}
-		if (tempo >= ativaMoth7) {
+		if (tempo >= ativaMoth7 && tempoAnterior < ativaMoth7) {
 			moth7.SetActive(true);
 		}
+		tempoAnterior = tempo;
 	}
 }

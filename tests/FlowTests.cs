@@ -31,6 +31,10 @@ public class FlowTests : SceneTest
 		Assert.True(Y(moth) > -2 && moth.deathZone.activeSelf);
 		Run(0.8f);
 		Assert.False(moth.gameObject.activeSelf || gm.moth2.activeSelf);
+		float y = Y(moth);
+		Run(1);
+		Assert.False(moth.gameObject.activeSelf);
+		Assert.Equal(y, Y(moth));
 	}
 
 	[Fact]
