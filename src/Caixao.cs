@@ -8,6 +8,8 @@ public class Caixao : MonoBehaviour {
 	public bool baixo;
 
 	public float destroyTime;
+	float tempo;
+	Transform jogador;
 
 	// Use this for initialization
 	void Start () {
@@ -28,7 +30,11 @@ public class Caixao : MonoBehaviour {
 		}
 
 		// Called every frame, but the object is still destroyed destroyTime seconds after the
-		// first call.
+		// first call; from then on the player riding it is let go, so it is not destroyed with it.
+		tempo += Time.deltaTime;
+		if (tempo >= destroyTime && jogador != null && jogador.parent == transform) {
+			jogador.parent = null;
+		}
 		Destroy (gameObject, destroyTime);
 
 	}
@@ -36,6 +42,7 @@ public class Caixao : MonoBehaviour {
 		if (colisor.gameObject.tag == "Player") {
 			// Parenting the player makes it ride along with the coffin's Translate movement.
 			colisor.gameObject.transform.parent = transform;
+			jogador = colisor.gameObject.transform;
 		}
 	}
 

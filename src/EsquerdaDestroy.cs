@@ -12,8 +12,7 @@ public class EsquerdaDestroy : MonoBehaviour {
 
 	void Update() {
 
-		// tempo counts from the scene start, not from the trigger, so a late hit may never move
-		// down.
+		// tempo starts again when the moth hits, so the slide lasts veloZero seconds.
 		tempo += Time.deltaTime;
 
 		if (descer) {
@@ -34,6 +33,7 @@ public class EsquerdaDestroy : MonoBehaviour {
 			demonMoth.left = true;
 
 			descer = true;
+			tempo = 0;
 		}
 	}
 }

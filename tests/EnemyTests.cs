@@ -215,6 +215,14 @@ public class EnemyTests : SceneTest
 		Assert.True(Y(destroy) < -100);
 		Run(0.45f);
 		Assert.True(moth.left && X(moth) > 6);
+
+		Engine.Clear();
+		moth = Box("DemonMoth", 0, 0, tag: "Demon Moth").AddComponent<DemonMoth>();
+		(moth.velocidade, moth.right) = (10, true);
+		destroy = Add<EsquerdaDestroy>(Box("EsquerdaDestroy", 10, 0));
+		(destroy.demonMoth, destroy.veloZero) = (moth, 0.5f);
+		Run(1.5f);
+		Assert.True(moth.left && Y(destroy) < -100);
 	}
 
 	[Fact]

@@ -204,6 +204,13 @@ public class TrapTests : SceneTest
 		Assert.True(boy.transform.parent == null);
 		Run(1.6f);
 		Assert.True(coffin == null && boy != null);
+
+		Engine.Clear();
+		boy = Boy(0, 0);
+		coffin = Box("Caixao", 0, -1, solid: true).AddComponent<Caixao>();
+		(coffin.velocidade, coffin.destroyTime, coffin.cima) = (5, 1, true);
+		Run(1.1f);
+		Assert.True(coffin == null && boy != null && boy.transform.parent == null);
 	}
 
 	[Fact]
