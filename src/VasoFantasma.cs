@@ -53,15 +53,15 @@ public class VasoFantasma : MonoBehaviour {
 	/// Touching the pot makes it rise, and leaving it makes it sink; the pot travels between
 	/// minBaixo and maxAlto.
 	/// </summary>
-	void OnCollisionEnter2D(Collision2D vagabunda){
-		if (vagabunda.gameObject.tag == "Player") {
+	void OnCollisionEnter2D(Collision2D colisor){
+		if (colisor.gameObject.tag == "Player") {
 			cima = true;
 			baixo = false;
 		}
 	}
 
-	void OnCollisionExit2D(Collision2D vagabunda){
-		if (vagabunda.gameObject.tag == "Player") {
+	void OnCollisionExit2D(Collision2D colisor){
+		if (colisor.gameObject.tag == "Player") {
 			baixo = true;
 			cima = false;
 		}
